@@ -1,0 +1,7 @@
+namespace SollaVan.Model.Analytics.Remote.Interfaces
+{
+    public interface IRemoteAnalyticsService
+    {
+        void Identify(string userEmail);
+    }
+}
