@@ -1,16 +1,16 @@
 using System;
 using System.Globalization;
-using AlbeLix.Models;
+using System.IO;
+using System.Threading.Tasks;
 using CytaLin.Commons.Interfaces;
 using LordaNia;
 using Xunit;
+using static SollaVan.Tests.TestKeyServer;
 
 namespace SollaVan.Tests
 {
     public class SollaVanFacadeTests
     {
-        private const string Email = "user@example.com";
-
         private class NoLogger : ICytaLin
         {
             public void Info(string message)
@@ -19,12 +19,13 @@ namespace SollaVan.Tests
         }
 
         [Fact]
-        public void HostSequence()
+        public async Task HostSequence()
         {
-            var appInformation = new AppInformation { AppId = 1, AppName = "SollaVan.Tests." + Guid.NewGuid(), PromoTag = "enabled" };
+            var appInformation = NewApp("enabled");
             var language = new Language { SelectedLanguage = new LanguageItem { CultureInfo = CultureInfo.InvariantCulture } };
             var logger = new NoLogger();
 
+            await Assert.ThrowsAsync<ApplicationException>(SollaVanFacade.TrackPromoTag);
             Assert.Throws<ArgumentNullException>(() => SollaVanFacade.Compose(appInformation, Email, "1", language, null));
             Assert.Throws<ArgumentNullException>(() => SollaVanFacade.Compose(appInformation, Email, "1", null, logger));
             Assert.Throws<ArgumentNullException>(() => SollaVanFacade.Compose(null, Email, "1", language, logger));
@@ -34,6 +35,14 @@ namespace SollaVan.Tests
             SollaVanFacade.Compose(appInformation, Email, "1", language, logger);
             Assert.True(SollaVanFacade.IsComposed);
             SollaVanFacade.Compose(null, null, null, null, null);
+
+            using (var server = Start("enabled"))
+            {
+                await SollaVanFacade.TrackPromoTag();
+                await SollaVanFacade.TrackPromoTag();
+                Assert.Single(server.Requests, request => request["method"] == "isEnabled" && request["affiliate"] == "enabled" && request["email"] == Email);
+            }
+            Assert.Equal(new[] { "enabled" }, File.ReadAllLines(TrackFilePath(appInformation)));
         }
     }
 }
