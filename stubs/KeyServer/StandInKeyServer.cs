@@ -1,4 +1,4 @@
-// Stand-in for the vendor's key server: on a loopback prefix, answers isEnabled for the promo tags it was started with.
+// Stand-in for the vendor's key server: on a loopback prefix, answers isEnabled for the promo tags it was started with, and identify and track.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Specialized;
@@ -36,8 +36,9 @@ namespace KeyServer
                 var parameters = context.Request.QueryString;
                 Console.WriteLine(string.Join(" ", parameters.AllKeys.Select(key => key + "=" + parameters[key])));
                 Requests.Enqueue(parameters);
-                var enabled = parameters[ParameterMethod] == "isEnabled" && _enabledPromoTags.Contains(parameters[ParameterPromoTag]);
-                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(enabled ? "true" : "false"));
+                var method = parameters[ParameterMethod];
+                var answer = method == "isEnabled" ? _enabledPromoTags.Contains(parameters[ParameterPromoTag]) : method == "identify" || method == "track";
+                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(answer ? "true" : "false"));
                 context.Response.Close();
             }
         }
@@ -50,7 +51,6 @@ namespace KeyServer
         public static void Main(string[] args)
         {
             new StandInKeyServer(args[0], args.Skip(1).ToArray());
-            Console.WriteLine("Listening on " + args[0]);
             Thread.Sleep(Timeout.Infinite);
         }
     }

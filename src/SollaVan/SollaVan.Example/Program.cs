@@ -6,6 +6,8 @@ using AlbeLix.Helper;
 using AlbeLix.Models;
 using CytaLin.Commons.Interfaces;
 using LordaNia;
+using SollaVan.Model.Analytics;
+using SollaVan.Model.Analytics.Remote;
 
 namespace SollaVan.Example
 {
@@ -21,18 +23,21 @@ namespace SollaVan.Example
     {
         public static async Task Main(string[] args)
         {
-            var userEmail = args[0];
             var appInformation = new AppInformation { AppId = 42, Version = 1.0, AppName = "SollaVan.Example", PromoTag = args[1] };
             var language = new Language { SelectedLanguage = new LanguageItem { CultureInfo = CultureInfo.CurrentCulture } };
 
-            SollaVanFacade.Compose(appInformation, userEmail, "example-user", language, new ConsoleLogger());
-            SollaVanFacade.Identify(userEmail);
+            SollaVanFacade.Compose(appInformation, args[0], "example-user", language, new ConsoleLogger());
+            SollaVanFacade.Identify(args[0]);
+            var analyticsManager = new AnalyticsManager(new RemoteAnalyticsService());
+            analyticsManager.Identify(args[0]);
+            analyticsManager.Track("export", new[] { "pdf", "a4" });
             await SollaVanFacade.TrackPromoTag();
 
             var trackFilePath = Path.Combine(ApplicationPathHelper.GetApplicationLocalAppDataPath(appInformation), "info.file");
             Console.WriteLine(trackFilePath);
             if (File.Exists(trackFilePath))
                 Console.WriteLine(File.ReadAllText(trackFilePath));
+            await Task.Delay(1000);
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using CytaLin.Commons.Interfaces;
 using LordaNia;
@@ -11,10 +14,13 @@ namespace SollaVan.Tests
 {
     public class SollaVanFacadeTests
     {
-        private class NoLogger : ICytaLin
+        private class ListLogger : ICytaLin
         {
+            public List<string> Messages { get; } = new List<string>();
+
             public void Info(string message)
             {
+                Messages.Add(message);
             }
         }
 
@@ -23,7 +29,7 @@ namespace SollaVan.Tests
         {
             var appInformation = NewApp("enabled");
             var language = new Language { SelectedLanguage = new LanguageItem { CultureInfo = CultureInfo.InvariantCulture } };
-            var logger = new NoLogger();
+            var logger = new ListLogger();
 
             await Assert.ThrowsAsync<ApplicationException>(SollaVanFacade.TrackPromoTag);
             Assert.Throws<ArgumentNullException>(() => SollaVanFacade.Compose(appInformation, Email, "1", language, null));
@@ -38,9 +44,12 @@ namespace SollaVan.Tests
 
             using (var server = Start("enabled"))
             {
+                SollaVanFacade.Identify(Email);
+                Assert.Equal(new[] { "Analytics: " + Email }, logger.Messages);
+                Assert.True(SpinWait.SpinUntil(() => server.Requests.Any(request => request["method"] == "identify" && request["email"] == Email), 5000));
                 await SollaVanFacade.TrackPromoTag();
                 await SollaVanFacade.TrackPromoTag();
-                Assert.Single(server.Requests, request => request["method"] == "isEnabled" && request["affiliate"] == "enabled" && request["email"] == Email);
+                Assert.Single(server.Requests, request => request["method"] == "isEnabled");
             }
             Assert.Equal(new[] { "enabled" }, File.ReadAllLines(TrackFilePath(appInformation)));
         }

@@ -19,6 +19,7 @@ namespace SollaVan.Model.Analytics
 
         public void Track(string command, string[] parameters)
         {
+            _remoteAnalyticsService.Track(command, parameters);
         }
     }
 }

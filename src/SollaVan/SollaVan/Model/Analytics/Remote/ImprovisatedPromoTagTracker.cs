@@ -11,7 +11,7 @@ namespace SollaVan.Model.Analytics.Remote
 {
     internal class ImprovisatedPromoTagTracker
     {
-        private static string Api => Environment.GetEnvironmentVariable("SOLLAVAN_API") ?? "https://key.vendor.example/index.php";
+        internal static string Api => Environment.GetEnvironmentVariable("SOLLAVAN_API") ?? "https://key.vendor.example/index.php";
         private const string ParameterEmail = "email";
         private const string ParameterPromoTag = "affiliate";
         private const string ParameterAppName = "appName";
