@@ -3,7 +3,6 @@ using AlbeLix.Models;
 using LordaNia;
 using CytaLin.Commons.Interfaces;
 using System;
-using System.Diagnostics;
 using System.Threading.Tasks;
 using SollaVan.Model.Analytics.Interfaces;
 using SollaVan.Model.Analytics.Remote;
@@ -28,7 +27,6 @@ namespace SollaVan
         {
             get
             {
-                var stackFrame = new StackFrame(1);
                 return LockObject;
             }
         }
